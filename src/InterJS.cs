@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads an interstitial on start. Showinng only loads another one and never shows it.
+/// </summary>
+public class InterJS : MonoBehaviour
+{
+    public void Start()
+    {
+        AdmobAd.Instance().LoadInterstitialAd(true);
+    }
+
+    public void Update()
+    {
+
+    }
+
+    public void Showinng()
+    {
+        AdmobAd.Instance().LoadInterstitialAd(true);
+
+    }
+}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads an interstitial on start. Showinng only loads another one and never shows it.
+/// Loads an interstitial on start; Showinng shows it.
 /// </summary>
 public class InterJS : MonoBehaviour
 {
@@ -17,7 +17,7 @@ public class InterJS : MonoBehaviour
 
     public void Showinng()
     {
-        AdmobAd.Instance().LoadInterstitialAd(true);
+        AdmobAd.Instance().ShowInterstitialAd();
 
     }
 }

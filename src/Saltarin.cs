@@ -93,6 +93,11 @@ public class Saltarin : MonoBehaviour
 					"LevelDesbloqueado",
 					Level + 1);
 			}
+			// The stars are the lives left, and are only ever raised too.
+			if (PlayerPrefs.GetInt("StarsLevel" + Level) < PlayerPrefs.GetInt("Vidas"))
+			{
+				PlayerPrefs.SetInt("StarsLevel" + Level, PlayerPrefs.GetInt("Vidas"));
+			}
 		}
 		if (Input.GetMouseButtonDown(0) && SaltoStep != 2)
 		{

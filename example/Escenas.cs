@@ -75,6 +75,17 @@ public static class Escenas
 
     static void Level(int n)
     {
+        // Unity sets no order between scripts: the combo texts come first here, so they see a reward of
+        // ten before the keeper takes it.
+        var combo = Objeto<Combo>("Combo");
+        combo.ComboSound = Clip("ComboSound");
+        combo.FailCombo = Clip("FailCombo");
+        combo.Con<TextMesh>();
+        combo.Con<Renderer>();
+        combo.Con<AudioSource>();
+        var combo2 = Objeto<Combo2>("Combo2");
+        combo2.Con<TextMesh>();
+        combo2.Con<Renderer>();
         var viento = Engine.Prefab("Viento");
         viento.AddComponent<Viento>();
         var saltarin = Objeto<Saltarin>("Saltarin");
@@ -134,15 +145,6 @@ public static class Escenas
             guante.Con<Renderer>();
         }
         Objeto<DetectGol>("Gol").Con<Renderer>().enabled = false;
-        var combo = Objeto<Combo>("Combo");
-        combo.ComboSound = Clip("ComboSound");
-        combo.FailCombo = Clip("FailCombo");
-        combo.Con<TextMesh>();
-        combo.Con<Renderer>();
-        combo.Con<AudioSource>();
-        var combo2 = Objeto<Combo2>("Combo2");
-        combo2.Con<TextMesh>();
-        combo2.Con<Renderer>();
         var inter = Engine.Prefab("Inter");
         inter.AddComponent<InterJS>();
         Objeto<InterJS>("Ads").Con<PruebaAds>().Inter = inter;

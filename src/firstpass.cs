@@ -467,8 +467,7 @@ public class Combo : UnityEngine.MonoBehaviour {
     {
 
       // Reaching a combo of 10 starts Vida every frame until it resets the combo after 0.8 s; only
-      // the first run changes anything, because the rest see Combado already true and show the
-      // same text.
+      // the first run to end changes anything, because the rest find its text already gone.
       if(PlayerPrefs.GetInt ("Combo") > 9)
       {
             StartCoroutine("Vida");
@@ -514,10 +513,15 @@ public class Combo : UnityEngine.MonoBehaviour {
             GetComponent<TextMesh>().text = "Extra Goal";
             yield return new WaitForSeconds (0.8f);
             GetComponent<Renderer> ().material.color = Color.white;
-            GetComponent<TextMesh>().text = string.Empty;
-            Combado = false;
-            // Clearing the combo here is what stops Update from starting Vida again.
-            PlayerPrefs.SetInt("Combo", 0);
+            // Clears only its own text: a save or a goal during the 0.8 s has put up another, which stays
+            // with the combo it shows.
+            if(GetComponent<TextMesh>().text == "Extra Goal")
+            {
+                GetComponent<TextMesh>().text = string.Empty;
+                Combado = false;
+                // Clearing the combo here is what stops Update from starting Vida again.
+                PlayerPrefs.SetInt("Combo", 0);
+            }
         }
 
     }
@@ -583,9 +587,12 @@ public class Combo2 : UnityEngine.MonoBehaviour {
             GetComponent<TextMesh>().text = "Extra Goal";
             yield return new WaitForSeconds (0.8f);
             GetComponent<Renderer> ().material.color = Color.white;
-            GetComponent<TextMesh>().text = string.Empty;
-            Combado = false;
-            PlayerPrefs.SetInt("Combo", 0);
+            if(GetComponent<TextMesh>().text == "Extra Goal")
+            {
+                GetComponent<TextMesh>().text = string.Empty;
+                Combado = false;
+                PlayerPrefs.SetInt("Combo", 0);
+            }
         }
 
     }

@@ -190,16 +190,27 @@ public class JobsTests : Partida
     [Fact]
     public void ComboReward_TenSavesGiveALifeBack()
     {
-        Empezar(1);
+        Empezar(2);
+        // Late in level 2 the balls come 0.6 s apart, within the 0.8 s that "Extra Goal" shows.
+        while (PlayerPrefs.GetInt("Puntos") > 20)
+            SiguienteBalon();
+        Gol();
+        SiguienteBalon();
         Gol();
         for (int i = 0; i < 10; i++)
         {
             SiguienteBalon();
             Parada();
         }
-        Assert.Equal(3, PlayerPrefs.GetInt("Vidas"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Vidas"));
         Assert.Equal(0, PlayerPrefs.GetInt("Combo"));
         Assert.Equal(1, Veces("sound Combo"));
+        Assert.Equal("Extra Goal", Get<TextMesh>("Combo").text);
+        SiguienteBalon();
+        Parada();
+        Engine.Run(0.8f);
+        Assert.Equal(1, PlayerPrefs.GetInt("Combo"));
+        Assert.Equal("Combo X1", Get<TextMesh>("Combo2").text);
     }
 
     [Fact]

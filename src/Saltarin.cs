@@ -60,7 +60,7 @@ public class Saltarin : MonoBehaviour
 		PlayerPrefs.SetInt("Combo", 0);
 		PlayerPrefs.SetString("Estado", "Iniciando");
 		PlayerPrefs.SetInt("Vidas", 3);
-		PlayerPrefs.SetFloat("TiempoDeSaque", (float)2);
+		PlayerPrefs.SetFloat("TiempoDeSaque", 2);
 		PlayerPrefs.SetInt("Rojo", 0);
 	}
 
@@ -129,11 +129,11 @@ public class Saltarin : MonoBehaviour
 				GetComponent<AudioSource>().PlayOneShot(sonido4);
 			}
 			StartCoroutine(Salto());
-			StartCoroutine(((BarrerasLados)BarreraIzq.GetComponent(typeof(BarrerasLados))).Salto());
-			StartCoroutine(((BarrerasLados)BarreraDer.GetComponent(typeof(BarrerasLados))).Salto());
-			((BarrAnim)MeshCentral.GetComponent(typeof(BarrAnim))).ActivaAnim();
-			((BarrAnim)MeshDer.GetComponent(typeof(BarrAnim))).ActivaAnim();
-			((BarrAnim)MeshIzq.GetComponent(typeof(BarrAnim))).ActivaAnim();
+			StartCoroutine(BarreraIzq.GetComponent<BarrerasLados>().Salto());
+			StartCoroutine(BarreraDer.GetComponent<BarrerasLados>().Salto());
+			MeshCentral.GetComponent<BarrAnim>().ActivaAnim();
+			MeshDer.GetComponent<BarrAnim>().ActivaAnim();
+			MeshIzq.GetComponent<BarrAnim>().ActivaAnim();
 		}
 	}
 
@@ -142,7 +142,7 @@ public class Saltarin : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator LevelSuperado()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		PlayerPrefs.SetString("Estado", "Superado");
 	}
 
@@ -151,18 +151,18 @@ public class Saltarin : MonoBehaviour
 		if (Col.gameObject.tag == "Suelo")
 		{
 			SaltoStep = 0;
-			((BarrAnim)MeshCentral.GetComponent(typeof(BarrAnim))).DesactivaSalto();
-			((BarrAnim)MeshDer.GetComponent(typeof(BarrAnim))).DesactivaSalto();
-			((BarrAnim)MeshIzq.GetComponent(typeof(BarrAnim))).DesactivaSalto();
+			MeshCentral.GetComponent<BarrAnim>().DesactivaSalto();
+			MeshDer.GetComponent<BarrAnim>().DesactivaSalto();
+			MeshIzq.GetComponent<BarrAnim>().DesactivaSalto();
 		}
 	}
 
 	public virtual IEnumerator Salto()
 	{
 		// Small random delay of up to 0.05 seconds before the jump is applied.
-		yield return new WaitForSeconds(UnityEngine.Random.Range((float)0, 0.05f));
+		yield return new WaitForSeconds(UnityEngine.Random.Range(0, 0.05f));
 		PlayerPrefs.SetInt("Salto", 0);
-		UnityEngine.Object.Instantiate(
+		Instantiate(
 			Viento,
 			new Vector3(2.39f, transform.position.y, transform.position.z+1.7f),
 			Quaternion.identity);

@@ -96,7 +96,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 
         public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name && !o.destroyed);

@@ -9,7 +9,7 @@ public class Negros : MonoBehaviour
         // "Negro" at 0 clears the black overlay. Retry sets it to 1 to fade to black before a
         // reload.
         PlayerPrefs.SetInt("Negro", 0);
-        anim = GetComponent("Animator") as Animator;
+        anim = GetComponent<Animator>();
         anim.SetBool("Quitar", true);
 
     }

@@ -16,7 +16,7 @@ public class Retry : MonoBehaviour
         // chance of an interstitial after retry.
         a = Random.Range(1, 3);
         AdmobAd.Instance().LoadInterstitialAd(true);       
-        anim = GetComponent("Animator") as Animator;
+        anim = GetComponent<Animator>();
     }
 
     public void Update()

@@ -39,7 +39,6 @@ namespace UnityEngine
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(string type) => gameObject.GetComponent(type);
         internal virtual Component Clone() => (Component)MemberwiseClone();
     }
 
@@ -96,7 +95,6 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 
         public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name && !o.destroyed);
     }

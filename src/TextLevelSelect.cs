@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -15,9 +14,7 @@ public class TextLevelSelect : MonoBehaviour
 			PlayerPrefs.GetInt("StarsLevel2")+
 			PlayerPrefs.GetInt("StarsLevel3")+
 			PlayerPrefs.GetInt("StarsLevel4");
-		GetComponent<TextMesh>().text = RuntimeServices.op_Addition(
-			RuntimeServices.op_Addition(" = ", Stars.ToString()),
-			"/12");
+		GetComponent<TextMesh>().text = " = " + Stars + "/12";
 	}
 
 	public virtual void Update()

@@ -12,7 +12,7 @@ public class Titulo : MonoBehaviour
 	/// <summary>
 	/// Guarantees level 1 is unlocked on first launch, then plays intro audio after 7 seconds.
 	/// </summary>
-	public virtual System.Collections.IEnumerator Start()
+	public virtual IEnumerator Start()
 	{
 		if (PlayerPrefs.GetInt("LevelDesbloqueado") < 1)
 		{
@@ -34,6 +34,6 @@ public class Titulo : MonoBehaviour
 
 	public virtual void FralpSound()
 	{
-		UnityEngine.Object.Instantiate<GameObject>(Flap);
+		Instantiate(Flap);
 	}
 }

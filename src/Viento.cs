@@ -9,7 +9,7 @@ public class Viento : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		UnityEngine.Object.Destroy(gameObject, 5.6f);
+		Destroy(gameObject, 5.6f);
 	}
 
 	public virtual void Update()

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class Desvanecer : UnityEngine.MonoBehaviour {
+public class Desvanecer : MonoBehaviour {
 
     // Use this for initialization
     public void Start()
@@ -32,7 +32,7 @@ public class Desvanecer : UnityEngine.MonoBehaviour {
     }
 }
 [System.Serializable]
-public class SubirDesvanecer : UnityEngine.MonoBehaviour {
+public class SubirDesvanecer : MonoBehaviour {
 
     public void Start()
     {
@@ -91,7 +91,7 @@ public class SubirDesvanecer : UnityEngine.MonoBehaviour {
     }
 }
 [System.Serializable]
-public class Ball : UnityEngine.MonoBehaviour {
+public class Ball : MonoBehaviour {
 
     public bool Parada = false;  
     public AudioClip Palo;
@@ -250,7 +250,7 @@ public class Ball : UnityEngine.MonoBehaviour {
 
 }
 [System.Serializable]
-public class BarrerasLados : UnityEngine.MonoBehaviour {
+public class BarrerasLados : MonoBehaviour {
 
     public GameObject Viento;
 
@@ -277,7 +277,7 @@ public class BarrerasLados : UnityEngine.MonoBehaviour {
     }
 }
 [System.Serializable]
-public class CAMBAS : UnityEngine.MonoBehaviour {
+public class CAMBAS : MonoBehaviour {
 
     public void Start ()
     {
@@ -293,7 +293,7 @@ public class CAMBAS : UnityEngine.MonoBehaviour {
     }
 }
 [System.Serializable]
-public class CanvasMenuprincipal : UnityEngine.MonoBehaviour {
+public class CanvasMenuprincipal : MonoBehaviour {
 
     private bool Activado = false;
 
@@ -318,7 +318,7 @@ public class CanvasMenuprincipal : UnityEngine.MonoBehaviour {
 
 }
 [System.Serializable]
-public class CocheLEvel1 : UnityEngine.MonoBehaviour {
+public class CocheLEvel1 : MonoBehaviour {
 
     public GameObject Coche1;
     public GameObject Coche2;
@@ -380,10 +380,10 @@ public class CocheLEvel1 : UnityEngine.MonoBehaviour {
 
    }
 [System.Serializable]
-public class Comba : UnityEngine.MonoBehaviour {
+public class Comba : MonoBehaviour {
 
     public int Level;
-    public UnityEngine.Animator anim;
+    public Animator anim;
     // Use this for initialization
     public void Start()
     {
@@ -448,7 +448,7 @@ public class Comba : UnityEngine.MonoBehaviour {
     
 }
 [System.Serializable]
-public class Combo : UnityEngine.MonoBehaviour {
+public class Combo : MonoBehaviour {
 
     private bool Combado = false;
     public AudioClip ComboSound;
@@ -529,7 +529,7 @@ public class Combo : UnityEngine.MonoBehaviour {
 
 }
 [System.Serializable]
-public class Combo2 : UnityEngine.MonoBehaviour {
+public class Combo2 : MonoBehaviour {
 
     private bool Combado = false;
    
@@ -600,7 +600,7 @@ public class Combo2 : UnityEngine.MonoBehaviour {
 
 }
 [System.Serializable]
-public class ControladorLevelS : UnityEngine.MonoBehaviour {
+public class ControladorLevelS : MonoBehaviour {
 
     public void Start ()
     {

@@ -15,7 +15,7 @@ public class nube : MonoBehaviour
 			transform.position.x + 0.5f * Time.deltaTime,
 			transform.position.y,
 			transform.position.z);
-		if (!(transform.position.x <= 10))
+		if (transform.position.x > 10)
 		{
 			transform.position = new Vector3(-6, transform.position.y, transform.position.z);
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/JOBS.md, through the example's scenes as a player would drive them.
+// One test for each job of the game, through the example's scenes as a player would drive them.
 public class JobsTests : Partida
 {
     [Fact]
